@@ -88,15 +88,15 @@ namespace BillingReconciliation
 
         private void SetSizes()
         {
-            // Sizes are derived from the active form; for an 800 wide form the text box becomes
+            // Sizes are derived from this form; for an 800 wide form the text box becomes
             // 540 wide and the panel 550.
-            TxtOutput.Size = ActiveForm.Size;
-            OutputPanel.Size = ActiveForm.Size;
+            TxtOutput.Size = Size;
+            OutputPanel.Size = Size;
             TxtOutput.Width -= 260;
             OutputPanel.Width -= 250;
             TxtOutput.Height -= 75;
             OutputPanel.Height -= 65;
-            RadioPanel.Height = ActiveForm.Height - 130;
+            RadioPanel.Height = Height - 130;
         }
     }
 }
