@@ -91,12 +91,12 @@ namespace BillingReconciliation
                     {
                         if (list[i].Length <= 0)
                             continue;
-                        // Quote characters are kept in the merged value and the separating comma
-                        // is dropped, e.g. "a,b" becomes "ab" with its quotes.
+                        // Quote characters and the separating comma are kept in the merged
+                        // value, e.g. "a,b" comes back as "a,b" with its quotes.
                         if (list[i][0] == '"')
                             if (i + 1 < list.Count)
                             {
-                                list[i] += list[i + 1];
+                                list[i] += "," + list[i + 1];
                                 list.RemoveAt(i + 1);
                                 Master.WriteLog($"[{DateTime.Now}] combined the CSV values for " + " " + $"{list[i]}" + " because their was a comma in the value.");
                                 Master.WriteLine($"[{DateTime.Now}] combined the CSV values for " + " " + $"{list[i]}" + " because their was a comma in the value.");

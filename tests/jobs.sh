@@ -53,6 +53,29 @@ test_start() {
     logs | grep -q "^Application launch at "
 }
 
+test_workstations() {
+  run_job 26 &&
+    choose_file "Choose the Source File from Autotask" "$data/autotask.csv" &&
+    choose_file "Choose the Compairson File for Workstations" "$data/ncentral.csv" &&
+    choose_home && confirm && wait_end || return 1
+  diff <(head -5 "$work/WorkstationReconciliation.csv") - <<'CSV' && grep -q '^"Excluded Companies:",,,,$' "$work/WorkstationReconciliation.csv"
+"Name", Autotask Workstations, NCentral Workstations, Autotask Extras, NCentral Extras
+"Corliss Fuel Group",2,2,,
+"Pennock Floor Supply",5,2,3,
+"Tenvik, Ltd.",3,4,,1
+"Totals:",10,8,3,1
+CSV
+}
+
+test_edr() {
+  run_job 51 &&
+    choose_file "Choose the Source File from Autotask" "$data/autotask.csv" &&
+    choose_home && confirm && confirm && wait_end &&
+    grep -qx "TOTAL EDRs: ,11" "$work/EDRCount.csv"
+}
+
 check "start: the window opens and logs its launch" test_start
+check "Autotask to NCentral Contract writes the workstation report" test_workstations
+check "Count EDR Licenses writes the EDR total" test_edr
 echo "$passed passed, $failed failed"
 [ "$failed" -eq 0 ]
