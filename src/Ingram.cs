@@ -22,8 +22,8 @@ namespace BillingReconciliation
         public Ingram(string outName)
         {
             outFileName = outName;
-            // These calls go to the overridden convertTerms, which returns an empty string for
-            // every input, so they print blank lines.
+            // These calls go to convertTerms, which maps through convertTTerms; none of these
+            // names has a pair, so they print blank lines.
             Console.WriteLine(convertTerms("Yes"));
             Console.WriteLine(convertTerms("No"));
             Console.WriteLine(convertTerms("Yo Grow"));
@@ -31,9 +31,9 @@ namespace BillingReconciliation
 
         protected override string convertTerms(string term)
         {
-            // Every name comes back empty, so all Ingram rows end up under one customer with an
-            // empty name.
-            return "";
+            // A name with no pair comes back empty, and its rows gather under one nameless
+            // customer.
+            return convertTTerms(term);
         }
         /// <summary>
         /// Maps a name in either direction between the Autotask and Ingram spellings; returns an

@@ -71,7 +71,7 @@ namespace BillingReconciliation
             if (CompareIngram.Checked)
             {
                 Ingram ingram = new Ingram("IngramBillingReconciliation");
-                ingram.convertTTerms("");
+                ingram.GO();
             }
         }
 

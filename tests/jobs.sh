@@ -74,8 +74,26 @@ test_edr() {
     grep -qx "TOTAL EDRs: ,11" "$work/EDRCount.csv"
 }
 
+test_ingram() {
+  run_job 76 &&
+    choose_file "Choose the Source File from Autotask" "$data/ingram-autotask.csv" &&
+    choose_file "Choose the Source File from Ingram-Micro" "$data/ingram.csv" &&
+    choose_home && confirm || return 1
+  dots=....................................................
+  expected=$(printf '%s\n' "$dots" ", 1" "Pennocks Floor Supply$dots" "Exchange Online (Plan 1), 4" \
+    "O365 Enterprise E3, 2" "Tevnik, Ltd.$dots" "Microsoft 365 Business Standard, 6")
+  for i in $(seq 10); do
+    sleep 1
+    [ "$(output_box | sed -n '/^Ingram---/,$p' | tail -n +2)" = "$expected" ] && break
+  done
+  [ "$(output_box | sed -n '/^Ingram---/,$p' | tail -n +2)" = "$expected" ] &&
+    logs | grep -qx "Unknown Client Co was unable to mapped to a common term..." &&
+    [ -f "$work/C:/Temp/termConversion.txt" ]
+}
+
 check "start: the window opens and logs its launch" test_start
 check "Autotask to NCentral Contract writes the workstation report" test_workstations
 check "Count EDR Licenses writes the EDR total" test_edr
+check "Autotask to Ingram lists both sides' subscriptions" test_ingram
 echo "$passed passed, $failed failed"
 [ "$failed" -eq 0 ]
