@@ -36,10 +36,10 @@ namespace BillingReconciliation
             using (FolderBrowserDialog folderBrowserDialog1 = new FolderBrowserDialog())
             {
                 DialogResult result = folderBrowserDialog1.ShowDialog();
+                // A cancelled folder dialog stops the run before anything is written.
+                if (result != DialogResult.OK) return;
                 outputFile = folderBrowserDialog1.SelectedPath;
             }
-            // A cancelled folder dialog leaves an empty path, so the file lands relative to the
-            // working directory.
             outputFile += "\\" + outFileName;
             
             int i = 1;
@@ -80,8 +80,9 @@ namespace BillingReconciliation
                 string line;
                 while ((line = reader.ReadLine()) != null)
                 {
-                    // Splits on every comma, then rejoins fields that open with a quote; only one
-                    // following field is merged, so a quoted value with two commas stays split.
+                    // Splits on every comma, then rejoins fields that open a quote and do not close
+                    // it; only one following field is merged, so a quoted value with two commas
+                    // stays split.
                     List<string> list = line.Split(',').ToList();
                     if (list.Count <= 0)
                     {
@@ -93,7 +94,7 @@ namespace BillingReconciliation
                             continue;
                         // Quote characters and the separating comma are kept in the merged
                         // value, e.g. "a,b" comes back as "a,b" with its quotes.
-                        if (list[i][0] == '"')
+                        if (list[i][0] == '"' && (list[i].Length == 1 || list[i][list[i].Length - 1] != '"'))
                             if (i + 1 < list.Count)
                             {
                                 list[i] += "," + list[i + 1];

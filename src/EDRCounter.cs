@@ -29,12 +29,15 @@ namespace BillingReconciliation
 
         protected override void runComparison()
         {
+            // A cancelled file chooser leaves no data, so the run stops without a report.
+            if (autotaskDataFile == null) return;
             int total = 0;
             Master.ClearOutput();
             foreach (List<string> list in autotaskDataFile)
             {
                 // Column 2 holds the product name; only rows naming the EDR product count, and a
-                // row with fewer than four columns throws.
+                // row with fewer than four columns, such as a blank line, is skipped.
+                if (list.Count < 4) continue;
                 if (list[2] != null && list[2].Contains("Endpoint Detection and Response") == true)
                 {
                     

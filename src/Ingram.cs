@@ -172,9 +172,13 @@ namespace BillingReconciliation
 
         protected override void runComparison()
         {
+            // A cancelled file chooser leaves no data, so the run stops.
+            if (autotaskDataFile == null || ingramDataFile == null) return;
             Master.WriteLine("Autotask---------------------------------------------------------------");
             foreach (List<string> list in autotaskDataFile)
             {
+                // Rows with fewer than four columns, such as blank lines, are skipped.
+                if (list.Count < 4) continue;
                 string custName = list[0];
                 // Each client is built once, from the first row that names it; later rows for the
                 // same client are skipped here.
@@ -191,6 +195,9 @@ namespace BillingReconciliation
             Master.WriteLine("Ingram---------------------------------------------------------------");
             foreach (List<string> list in ingramDataFile)
             {
+                // Rows too short to hold the seat count in column 16, such as blank lines, are
+                // skipped.
+                if (list.Count < 17) continue;
                 // Column 3 of the Ingram export holds the client name.
                 string custName = convertTerms(list[3]);
                 if(custName == "")
@@ -215,6 +222,9 @@ namespace BillingReconciliation
             List<Subscription> subscriptions = new List<Subscription>();
             foreach (List<string> list in dataFile)
             {
+                // The count column is the last one read; shorter rows, such as blank lines, are
+                // skipped.
+                if (list.Count <= countIndex) continue;
                 string custName = list[nameIndex];
                 if (convertingTerms) 
                     custName = convertTerms(custName);
@@ -227,7 +237,7 @@ namespace BillingReconciliation
                 if (convertingTerms) subName = convertTerms(subName);
                 // Decimals are cut at the dot, so "3.0" gives 3.
                 string count = list[countIndex].Trim().Split('.')[0];
-                // A count that does not parse drops that row silently instead of stopping the run.
+                // A count that does not parse drops that row with a note instead of stopping the run.
                 try
                 {
                     int num = int.Parse(count);
@@ -235,6 +245,7 @@ namespace BillingReconciliation
                 }
                 catch (Exception)
                 {
+                    WriteNote(custName + ": " + subName + " has a count that is not a number, " + list[countIndex]);
                 }
                 
             }

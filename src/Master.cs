@@ -14,10 +14,9 @@ namespace BillingReconciliation
         public static List<Thread> threads = new List<Thread>();
         public static bool ThreadRunning = false;
         /// <summary>
-        /// The file name uses the 12-hour clock with no date, so runs at the same time of day share
-        /// and append to one log.
+        /// The file name holds the date and the 24-hour time, so each run has a log of its own.
         /// </summary>
-        public static string logFilePath = $"{logDirPath}\\BillingReconciliation-{DateTime.Now.ToString("hh.mm.ss")}.log";
+        public static string logFilePath = $"{logDirPath}\\BillingReconciliation-{DateTime.Now.ToString("yyyy.MM.dd-HH.mm.ss")}.log";
         public static bool adminMessageGiven = false;
         public static void TerminateAllThreads()
         {
@@ -30,17 +29,20 @@ namespace BillingReconciliation
         }
         public static void WriteLine(string input = "")
         {
-            Master.Output.Add(input);
+            lock (Master.Output)
+                Master.Output.Add(input);
         }
         public static void Write(string input = "")
         {
             // Appends to the last line and throws when the output list is empty.
-            Master.Output[Master.Output.Count - 1] += input;
+            lock (Master.Output)
+                Master.Output[Master.Output.Count - 1] += input;
 
         }
         public static void ClearOutput()
         {
-            Master.Output.Clear();
+            lock (Master.Output)
+                Master.Output.Clear();
         }
 
         public static string GetValidCSVFile(string prompt="")

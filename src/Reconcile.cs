@@ -42,9 +42,10 @@ namespace BillingReconciliation
             {
                 try
                 {
-                    // Copies the shared list each tick; worker threads keep adding to it, so a
-                    // copy taken mid-add can throw and is reported rather than crashing the form.
-                    TxtOutput.Lines = Master.Output.ToArray();
+                    // Copies the shared list each tick under its lock, which worker threads also
+                    // take to add to it, so no copy is taken mid-add.
+                    lock (Master.Output)
+                        TxtOutput.Lines = Master.Output.ToArray();
                 }
                 catch (Exception ex)
                 {

@@ -36,13 +36,16 @@ namespace BillingReconciliation
 
         protected override void runComparison()
         {
-
+            // A cancelled file chooser leaves no data, so the run stops without a report.
+            if (autotaskDataFile == null || WorkstationDataFile == null) return;
             Master.ClearOutput();
             List<ReconciliationData> workstationCount = new List<ReconciliationData>();
             List<ReconciliationData> autotask = new List<ReconciliationData>();
 
             foreach (List<string> list in autotaskDataFile)
             {
+                // Rows with fewer than four columns, such as blank lines, are skipped.
+                if (list.Count < 4) continue;
                 // A client name containing a comma splits into an extra column, for example
                 // "Tenvik, Ltd." becomes "Tenvik" and " Ltd."; the first two are rejoined so the
                 // product stays in column 2 and the count in column 3. Only one extra comma is
@@ -317,7 +320,7 @@ namespace BillingReconciliation
                 case "Parcel Hut - MONITORED":
                     return "Parcel Hut";
                 case "Guss Panel Beaters Ltd. - MONITORED":
-                    return "Gus's Panel Beaters Ltd.";
+                    return null;
                 case "Brantwood Fuel - MANAGED":
                     return "Brantwood Fuel";
                 case "Elmstead Constabulary - MANAGED":

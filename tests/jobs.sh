@@ -49,7 +49,7 @@ test_start() {
   start || return 1
   out=$(output_box)
   echo "$out" | grep -q "^Application launch at " &&
-    echo "$out" | grep -q '^Log file located at: C:\\Users\\.*\\BillingReconciliationLogs\\BillingReconciliation-..\...\...\.log$' &&
+    echo "$out" | grep -q '^Log file located at: C:\\Users\\.*\\BillingReconciliationLogs\\BillingReconciliation-....\...\...-..\...\...\.log$' &&
     logs | grep -q "^Application launch at "
 }
 
@@ -74,6 +74,16 @@ test_edr() {
     grep -qx "TOTAL EDRs: ,11" "$work/EDRCount.csv"
 }
 
+# A cancelled file chooser, then a cancelled folder dialog: no report, no crash, no message box.
+test_edr_cancel() {
+  run_job 51 && find_window "Choose the Source File from Autotask" >/dev/null && x key Escape && sleep 1 &&
+    choose_home && confirm && sleep 2 && kill -0 "$app" || return 1
+  click "$main" 808 452 && choose_file "Choose the Source File from Autotask" "$data/autotask.csv" &&
+    find_window "Browse For Folder" >/dev/null && x key Escape && sleep 2 &&
+    [ -z "$(x search --onlyvisible --maxdepth 1 --name '^$' | grep -vx "$root")" ] &&
+    kill -0 "$app" && ! ls "$work"/*.csv 2>/dev/null
+}
+
 test_ingram() {
   run_job 76 &&
     choose_file "Choose the Source File from Autotask" "$data/ingram-autotask.csv" &&
@@ -94,6 +104,7 @@ test_ingram() {
 check "start: the window opens and logs its launch" test_start
 check "Autotask to NCentral Contract writes the workstation report" test_workstations
 check "Count EDR Licenses writes the EDR total" test_edr
+check "Count EDR Licenses stops when a dialog is cancelled" test_edr_cancel
 check "Autotask to Ingram lists both sides' subscriptions" test_ingram
 echo "$passed passed, $failed failed"
 [ "$failed" -eq 0 ]
