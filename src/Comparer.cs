@@ -13,7 +13,7 @@ namespace BillingReconciliation
         protected List<string> outputLines = new List<string>();
         protected List<string> notesLines = new List<string>();
 
-        protected Thread item;
+        protected Thread comparisonThread;
         protected string outputFile;
         protected abstract string convertTerms(string term);  
         
@@ -33,12 +33,12 @@ namespace BillingReconciliation
             // output location.
             populateAllData();
 
-            using (FolderBrowserDialog folderBrowserDialog1 = new FolderBrowserDialog())
+            using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
             {
-                DialogResult result = folderBrowserDialog1.ShowDialog();
+                DialogResult result = folderBrowserDialog.ShowDialog();
                 // A cancelled folder dialog stops the run before anything is written.
                 if (result != DialogResult.OK) return;
-                outputFile = folderBrowserDialog1.SelectedPath;
+                outputFile = folderBrowserDialog.SelectedPath;
             }
             outputFile += "\\" + outFileName;
             
@@ -59,13 +59,13 @@ namespace BillingReconciliation
 
             // The comparison runs off the UI thread and is tracked in Master so closing the form
             // can abort it.
-            item = new Thread(() => runComparison());
+            comparisonThread = new Thread(() => runComparison());
 
-            Master.threads.Add(item);
+            Master.threads.Add(comparisonThread);
             // STA is set before Start, which the runtime requires, so the worker can show dialogs.
-            item.SetApartmentState(ApartmentState.STA);
+            comparisonThread.SetApartmentState(ApartmentState.STA);
             Master.ThreadRunning = true;
-            item.Start();
+            comparisonThread.Start();
         }
         protected List<List<string>> populateCSVData(string fileName)
         {

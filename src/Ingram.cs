@@ -22,8 +22,8 @@ namespace BillingReconciliation
         public Ingram(string outName)
         {
             outFileName = outName;
-            // These calls go to convertTerms, which maps through convertTTerms; none of these
-            // names has a pair, so they print blank lines.
+            // These calls go to convertTerms, which maps through convertTermsEitherWay; none of
+            // these names has a pair, so they print blank lines.
             Console.WriteLine(convertTerms("Yes"));
             Console.WriteLine(convertTerms("No"));
             Console.WriteLine(convertTerms("Yo Grow"));
@@ -33,13 +33,13 @@ namespace BillingReconciliation
         {
             // A name with no pair comes back empty, and its rows gather under one nameless
             // customer.
-            return convertTTerms(term);
+            return convertTermsEitherWay(term);
         }
         /// <summary>
         /// Maps a name in either direction between the Autotask and Ingram spellings; returns an
         /// empty string when no pair matches.
         /// </summary>
-        public string convertTTerms(string term)
+        public string convertTermsEitherWay(string term)
         {
             // Surrounding quotes left by the CSV reader would stop any exact match.
             term = term.Trim('"');

@@ -66,7 +66,7 @@ namespace BillingReconciliation
             
 
             //workstation counting
-            bool stopLooking = false;
+            bool assetsTableFound = false;
             // The monitoring export holds several tables one after another; counting starts only
             // after the assets table header row is seen.
             for (int i = 0; i < WorkstationDataFile.Count; i++)
@@ -74,7 +74,7 @@ namespace BillingReconciliation
                 // Rows with fewer than five columns, such as blank lines and titles, are skipped.
                 if (WorkstationDataFile[i].Count < 5) continue;
                 // The mobile table header must not be counted as a device.
-                if (stopLooking && WorkstationDataFile[i][0] != "txt_HW_MobileTable_CustomerName")
+                if (assetsTableFound && WorkstationDataFile[i][0] != "txt_HW_MobileTable_CustomerName")
                 {
                     string name;
                     // Unmapped names return null and are dropped, so the excluded clients never
@@ -110,7 +110,7 @@ namespace BillingReconciliation
                 }
                 if (WorkstationDataFile[i][0] == "txt_HW_AssetsTable_CustomerName")
                 {
-                    stopLooking = true;
+                    assetsTableFound = true;
                 }
                 
             }
@@ -203,7 +203,7 @@ namespace BillingReconciliation
         /// </summary>
         protected override void commitOutputToFile(bool openAfter = false)//override for Workstations, diff write logic
         {
-            using (StreamWriter outputFile = new StreamWriter(this.outputFile))
+            using (StreamWriter file = new StreamWriter(outputFile))
             {
                 foreach (string outputLine in outputLines)
                 {
@@ -219,7 +219,7 @@ namespace BillingReconciliation
                         else
                             nameCombined += split[i];
                     }
-                    outputFile.WriteLine("\"" + nameCombined + "\"," + split[split.Length - 4] + "," + split[split.Length - 3] + "," + split[split.Length - 2] + "," + split[split.Length - 1]);
+                    file.WriteLine("\"" + nameCombined + "\"," + split[split.Length - 4] + "," + split[split.Length - 3] + "," + split[split.Length - 2] + "," + split[split.Length - 1]);
                 }
             }
 

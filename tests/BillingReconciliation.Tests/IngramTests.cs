@@ -5,13 +5,13 @@ namespace BillingReconciliation.Tests
     public class IngramTests
     {
         [Fact]
-        public void ConvertTTermsMapsBothWaysTrimsQuotesAndGivesEmptyWithoutAPair()
+        public void ConvertTermsEitherWayMapsBothWaysTrimsQuotesAndGivesEmptyWithoutAPair()
         {
             Ingram ingram = new Ingram("test");
-            Assert.Equal("Pennock Floor Supply", ingram.convertTTerms("Pennocks Floor Supply"));
-            Assert.Equal("Pennocks Floor Supply", ingram.convertTTerms("Pennock Floor Supply"));
-            Assert.Equal("Tevnik, Ltd.", ingram.convertTTerms("\"Tenvik, Ltd.\""));
-            Assert.Equal("", ingram.convertTTerms("Unknown Client Co"));
+            Assert.Equal("Pennock Floor Supply", ingram.convertTermsEitherWay("Pennocks Floor Supply"));
+            Assert.Equal("Pennocks Floor Supply", ingram.convertTermsEitherWay("Pennock Floor Supply"));
+            Assert.Equal("Tevnik, Ltd.", ingram.convertTermsEitherWay("\"Tenvik, Ltd.\""));
+            Assert.Equal("", ingram.convertTermsEitherWay("Unknown Client Co"));
         }
     }
 }
