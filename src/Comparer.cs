@@ -99,11 +99,11 @@ namespace BillingReconciliation
                             {
                                 list[i] += "," + list[i + 1];
                                 list.RemoveAt(i + 1);
-                                Master.WriteLog($"[{DateTime.Now}] combined the CSV values for " + " " + $"{list[i]}" + " because their was a comma in the value.");
-                                Master.WriteLine($"[{DateTime.Now}] combined the CSV values for " + " " + $"{list[i]}" + " because their was a comma in the value.");
+                                Master.WriteLog($"[{DateTime.Now}] combined the CSV values for  {list[i]} because their was a comma in the value.");
+                                Master.WriteLine($"[{DateTime.Now}] combined the CSV values for  {list[i]} because their was a comma in the value.");
                             }
                     }
-                    newList.Add(list.ToList());
+                    newList.Add(list);
                     Master.WriteLine(line);
                 }
 

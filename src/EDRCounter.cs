@@ -38,7 +38,7 @@ namespace BillingReconciliation
                 // Column 2 holds the product name; only rows naming the EDR product count, and a
                 // row with fewer than four columns, such as a blank line, is skipped.
                 if (list.Count < 4) continue;
-                if (list[2] != null && list[2].Contains("Endpoint Detection and Response") == true)
+                if (list[2] != null && list[2].Contains("Endpoint Detection and Response"))
                 {
                     
                     string line = "";

@@ -50,7 +50,7 @@ namespace BillingReconciliation
             using (OpenFileDialog ofd = new OpenFileDialog())
             {
                 ofd.Title = prompt;
-                DialogResult result = ofd.ShowDialog();
+                ofd.ShowDialog();
                 // A cancelled dialog leaves no file name, so an empty string is returned.
                 if (File.Exists(ofd.FileName))
                     return ofd.FileName;

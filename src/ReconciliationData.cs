@@ -34,8 +34,7 @@ namespace BillingReconciliation
         /// </summary>
         public static void Sort(ref List<ReconciliationData> objs)
         {
-            var sortedList = objs.OrderBy(obj => obj.customerName);
-            objs = sortedList.ToList();
+            objs = objs.OrderBy(obj => obj.customerName).ToList();
         }
     }
 }
